@@ -55,9 +55,8 @@ namespace Syncfusion.ManagePatches
         #region window form events
         private void formVelbeDexes_Load(object sender, EventArgs e)
         {
-            // The path uses '/' while the split below uses the directory separator, so the
-            // returned "../precompiledassemblies\X" splits into two parts and index 1 is the
-            // version folder name.
+            // The returned "../precompiledassemblies" + separator + "X" is split on the directory
+            // separator, and the last part is the version folder name.
             if (Directory.Exists("../precompiledassemblies"))
             {
                 
@@ -70,7 +69,7 @@ namespace Syncfusion.ManagePatches
                 string[] newFolderDir = null;
 
                 newFolderDir = folders[0].Split(Path.DirectorySeparatorChar);
-                CurrentVersions = newFolderDir[1];
+                CurrentVersions = newFolderDir[newFolderDir.Length - 1];
                 this.Text = "VelbeDex/Biweekly Builds " + CurrentVersions;
             }
             else
@@ -207,9 +206,9 @@ namespace Syncfusion.ManagePatches
                         {
                             // Files are copied over the current version's assemblies. Destination
                             // files that are absent from the backup are left untouched.
-                            DirectoryInfo sourceDir = new DirectoryInfo("Biweekly\\" + BiweeklyfolderName[i]);
+                            DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Biweekly", BiweeklyfolderName[i]));
 
-                            DirectoryInfo destDir = new DirectoryInfo(@"..\precompiledassemblies\" + CurrentVersions);
+                            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
 
                             CopyDirectory(sourceDir, destDir);
                         }
@@ -254,8 +253,8 @@ namespace Syncfusion.ManagePatches
                         {
                             // Row i was built from PatchID[i], which is also the folder name under
                             // Patch.
-                            DirectoryInfo sourceDir = new DirectoryInfo("Patch\\" + PatchID[i]);
-                            DirectoryInfo destDir = new DirectoryInfo(@"..\precompiledassemblies\" + CurrentVersions);
+                            DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Patch", PatchID[i]));
+                            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
                             CopyDirectory(sourceDir, destDir);
                         }
                     }
@@ -286,7 +285,7 @@ namespace Syncfusion.ManagePatches
         public void Precompiled()
         {
             DirectoryInfo sourceDir = new DirectoryInfo("Release");
-            DirectoryInfo destDir = new DirectoryInfo(@"..\precompiledassemblies\" + CurrentVersions);
+            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
             CopyDirectory(sourceDir, destDir);
 
             if (cboxAssemblyManager.Checked == true)
@@ -529,16 +528,16 @@ namespace Syncfusion.ManagePatches
                 // The last path segment is dropped, so the Utilities folder is looked up beside
                 // the working directory. For example, C:\A\B\Tools gives C:\A\B\Utilities\Assembly
                 // Manager\.
-                string[] UtilitiesPath = CurrentDirectory.Split('\\');
+                string[] UtilitiesPath = CurrentDirectory.Split(Path.DirectorySeparatorChar);
 
                 string DestinationFolder = string.Empty;
 
                 for (int i = 0; i < UtilitiesPath.Length - 1; i++)
                 {
-                    DestinationFolder = DestinationFolder + UtilitiesPath[i] + "\\";
+                    DestinationFolder = DestinationFolder + UtilitiesPath[i] + Path.DirectorySeparatorChar;
                 }
 
-                DestinationFolder += "Utilities\\Assembly Manager\\";
+                DestinationFolder += Path.Combine("Utilities", "Assembly Manager") + Path.DirectorySeparatorChar;
 
                 // The working directory is not restored afterwards. Later relative paths such as
                 // "Patch", "Release" and "../precompiledassemblies" resolve from the Assembly

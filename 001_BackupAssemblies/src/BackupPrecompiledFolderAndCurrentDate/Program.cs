@@ -41,8 +41,8 @@ namespace BackupPrecompiledFolderAndCurrentDate
                     try
                     {
                         string backupAssembliesFolder = Path.Combine(studioPath, "Backup Assemblies");
-                        string releaseFolder = Path.Combine(studioPath, @"Backup Assemblies\Release");
-                        string precompiledAssembliesPath = "precompiledassemblies"+ @"\" + version;
+                        string releaseFolder = Path.Combine(studioPath, "Backup Assemblies", "Release");
+                        string precompiledAssembliesPath = Path.Combine("precompiledassemblies", version);
                         string source = Path.Combine(studioPath, precompiledAssembliesPath);
                         string mvc2AssembliesPath = Path.Combine(studioPath, "Assemblies for MVC2");
                         string mvc3AssembliesPath = Path.Combine(studioPath, "Assemblies for MVC3");
@@ -56,20 +56,20 @@ namespace BackupPrecompiledFolderAndCurrentDate
                                 CopyFolder(source, releaseFolder);
                             }
                         }
-                        if (!Directory.Exists(releaseFolder + @"\Assemblies for MVC2"))
+                        if (!Directory.Exists(Path.Combine(releaseFolder, "Assemblies for MVC2")))
                         {
                             if (Directory.Exists(mvc2AssembliesPath))
                             {
-                                Directory.CreateDirectory(releaseFolder + @"\Assemblies for MVC2");
-                                CopyFolder(mvc2AssembliesPath, releaseFolder + @"\Assemblies for MVC2");
+                                Directory.CreateDirectory(Path.Combine(releaseFolder, "Assemblies for MVC2"));
+                                CopyFolder(mvc2AssembliesPath, Path.Combine(releaseFolder, "Assemblies for MVC2"));
                             }
                         }
-                        if (!Directory.Exists(releaseFolder + @"\Assemblies for MVC3"))
+                        if (!Directory.Exists(Path.Combine(releaseFolder, "Assemblies for MVC3")))
                         {
                             if (Directory.Exists(mvc3AssembliesPath))
                             {
-                                Directory.CreateDirectory(releaseFolder + @"\Assemblies for MVC3");
-                                CopyFolder(mvc3AssembliesPath, releaseFolder + @"\Assemblies for MVC3");
+                                Directory.CreateDirectory(Path.Combine(releaseFolder, "Assemblies for MVC3"));
+                                CopyFolder(mvc3AssembliesPath, Path.Combine(releaseFolder, "Assemblies for MVC3"));
                             }
                         }
                         ReplacePatchAssemblies(studioPath, _arg.PatchId);
@@ -108,10 +108,10 @@ namespace BackupPrecompiledFolderAndCurrentDate
         }
         static void ReplacePatchAssemblies(string studioPath, string patchId)
         {
-            string path = Path.Combine(studioPath, @"Backup Assemblies\Patch\" + patchId);
+            string path = Path.Combine(studioPath, "Backup Assemblies", "Patch", patchId);
             // studioPath is joined with no separator, so it only points inside the install folder
-            // if studioPath ends with a backslash.
-            string pathTemp = studioPath + "precompiledassemblies" + @"\" + _arg.Version;
+            // if studioPath ends with a directory separator.
+            string pathTemp = studioPath + Path.Combine("precompiledassemblies", _arg.Version);
             string[] patchFolders = Directory.GetDirectories(path);
             foreach (string folder in patchFolders)
             {
@@ -119,24 +119,24 @@ namespace BackupPrecompiledFolderAndCurrentDate
                 // An MVC2 folder is copied twice: its 3.5 subfolder into the precompiled 3.5
                 // folder, then the whole folder beside the install by the branch below.
                 if (folderName.ToLower().Contains("mvc2"))
-                    CopyFolder(path + @"\" + folderName + @"\3.5", pathTemp + @"\3.5");
+                    CopyFolder(Path.Combine(path, folderName, "3.5"), Path.Combine(pathTemp, "3.5"));
                 // Any name containing "mvc" goes to the install root; all other patch folders go
                 // under the versioned precompiled folder.
                 if(folderName.ToLower().Contains("mvc"))
-                    CopyFolder(path + @"\" + folderName, studioPath + folderName);
+                    CopyFolder(Path.Combine(path, folderName), studioPath + folderName);
                 else
-                    CopyFolder(path + @"\" + folderName, pathTemp + @"\" + folderName);
+                    CopyFolder(Path.Combine(path, folderName), Path.Combine(pathTemp, folderName));
             }
         }
         static void WriteRollbackXml(string backupAssembliesFolder)
         {
-            string xmlFile = backupAssembliesFolder + @"\Rollback.xml";
+            string xmlFile = Path.Combine(backupAssembliesFolder, "Rollback.xml");
             // The first run writes a fresh file; records the Release backup only if it exists.
             if (File.Exists(xmlFile) == false)
             {
                 StreamWriter rollBackXml = new StreamWriter(xmlFile);
                 string rollBack = string.Empty;
-                if(Directory.Exists(backupAssembliesFolder + @"\Release") == true)
+                if(Directory.Exists(Path.Combine(backupAssembliesFolder, "Release")) == true)
                      rollBack = "<CurrentlyInstalled>\r<PrecompiledAssemblies>Release</PrecompiledAssemblies>\r<Patch>" + _arg.PatchId + "</Patch>\r</CurrentlyInstalled>";
                 else
                      rollBack = "<CurrentlyInstalled>\r<Patch>" + _arg.PatchId + "</Patch>\r</CurrentlyInstalled>";
