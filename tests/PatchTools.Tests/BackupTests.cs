@@ -13,7 +13,7 @@ namespace PatchTools.Tests
     /// Runs BackupPrecompiledFolderAndCurrentDate.exe as the patch installer does, a mono child
     /// process, on an install folder made in a temp folder.
     /// </summary>
-    public class BackupTests : IDisposable
+    public class BackupTests : InstallFolder
     {
         static readonly string RegistryFolder = Path.Combine(Path.GetTempPath(), "PatchTools.Registry." + Guid.NewGuid().ToString("N"));
 
@@ -21,24 +21,6 @@ namespace PatchTools.Tests
         {
             // Mono reads the registry's folder from here, in this process and in the children.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", RegistryFolder);
-        }
-
-        readonly string install = Path.Combine(Path.GetTempPath(), "PatchTools." + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-
-        public void Dispose()
-        {
-            Directory.Delete(install, true);
-        }
-
-        string In(params string[] parts)
-        {
-            return Path.Combine(install, Path.Combine(parts));
-        }
-
-        void Write(string text, params string[] parts)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(In(parts)));
-            File.WriteAllText(In(parts), text);
         }
 
         /// <summary>

@@ -13,29 +13,17 @@ namespace PatchTools.Tests
     /// Opens the rollback window as Main does, from a temp install folder's Backup Assemblies
     /// folder, under the X display that .ci/run starts.
     /// </summary>
-    public class FormTests : IDisposable
+    public class FormTests : InstallFolder
     {
         readonly string savedFolder = Directory.GetCurrentDirectory();
-        readonly string install = Path.Combine(Path.GetTempPath(), "PatchTools." + Guid.NewGuid().ToString("N"));
         formVelbeDexes form;
 
-        public void Dispose()
+        public override void Dispose()
         {
             if (form != null)
                 form.Close();
             Directory.SetCurrentDirectory(savedFolder);
-            Directory.Delete(install, true);
-        }
-
-        string In(params string[] parts)
-        {
-            return Path.Combine(install, Path.Combine(parts));
-        }
-
-        void Write(string text, params string[] parts)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(In(parts)));
-            File.WriteAllText(In(parts), text);
+            base.Dispose();
         }
 
         string Installed(string file)
