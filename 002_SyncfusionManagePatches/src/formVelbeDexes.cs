@@ -172,14 +172,15 @@ namespace Syncfusion.ManagePatches
                     btnInstall.Enabled = true;
                     Cursor.Current = Cursors.Default;
 
-                    // On any exception no message is shown; only the button and cursor are
-                    // restored. Files already copied stay in place.
+                    // On any exception the button and cursor are restored and the error is shown.
+                    // Files already copied stay in place.
                     MessageBox.Show("The assemblies have been rolled backed successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     btnInstall.Enabled = true;
                     Cursor.Current = Cursors.Default;
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
@@ -197,16 +198,15 @@ namespace Syncfusion.ManagePatches
                     Cursor.Current = Cursors.WaitCursor;
                     btnInstall.Enabled = false;
 
-                    // MultiSelect is off, so at most one backup is copied. Row i was built from
-                    // BiweeklyfolderName[i] in BiweeklyShowGrid, so the index picks the matching
-                    // folder.
+                    // MultiSelect is off, so at most one backup is copied. The folder name is read
+                    // from the row itself, since sorting the grid reorders its rows.
                     for (int i = 0; i < dataGridViewBiweekly.Rows.Count; i++)
                     {
                         if (dataGridViewBiweekly.Rows[i].Selected == true)
                         {
                             // Files are copied over the current version's assemblies. Destination
                             // files that are absent from the backup are left untouched.
-                            DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Biweekly", BiweeklyfolderName[i]));
+                            DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Biweekly", (string)dataGridViewBiweekly.Rows[i].Cells["Biweekly Name"].Value));
 
                             DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
 
@@ -226,10 +226,11 @@ namespace Syncfusion.ManagePatches
                     btnInstall.Enabled = true;
                     MessageBox.Show("The assemblies have been rolled backed successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     btnInstall.Enabled = true;
                     Cursor.Current = Cursors.Default;
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
@@ -251,9 +252,8 @@ namespace Syncfusion.ManagePatches
                     {
                         if (datagridviewPatch.Rows[i].Selected == true)
                         {
-                            // Row i was built from PatchID[i], which is also the folder name under
-                            // Patch.
-                            DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Patch", PatchID[i]));
+                            // The row's Patch ID is also the folder name under Patch.
+                            DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Patch", (string)datagridviewPatch.Rows[i].Cells["Patch ID"].Value));
                             DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
                             CopyDirectory(sourceDir, destDir);
                         }
@@ -270,10 +270,11 @@ namespace Syncfusion.ManagePatches
                     btnInstall.Enabled = true;
                     MessageBox.Show("The assemblies have been rolled backed successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     btnInstall.Enabled = true;
                     Cursor.Current = Cursors.Default;
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
@@ -507,9 +508,17 @@ namespace Syncfusion.ManagePatches
         {
             // Remove must run first: it clears the version's registrations and also moves the
             // working directory to the Assembly Manager folder, which Install relies on to find
-            // the executable.
-            RunAssemblyManagerRemove();
-            RunAssemblyManagerInstall();
+            // the executable. The working directory is restored afterwards.
+            string workingDirectory = Directory.GetCurrentDirectory();
+            try
+            {
+                RunAssemblyManagerRemove();
+                RunAssemblyManagerInstall();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(workingDirectory);
+            }
         }
 
         /// <summary>
@@ -539,9 +548,7 @@ namespace Syncfusion.ManagePatches
 
                 DestinationFolder += Path.Combine("Utilities", "Assembly Manager") + Path.DirectorySeparatorChar;
 
-                // The working directory is not restored afterwards. Later relative paths such as
-                // "Patch", "Release" and "../precompiledassemblies" resolve from the Assembly
-                // Manager folder.
+                // RunAssemblyManager restores the working directory after the install step.
                 Directory.SetCurrentDirectory(DestinationFolder);
 
                 info.FileName = "AssemblyManagerConsole.exe";
@@ -560,6 +567,7 @@ namespace Syncfusion.ManagePatches
                 p1.Start();
                 // This blocks the UI thread until the console tool exits.
                 p1.WaitForExit();
+                p1.Close();
             }
             catch (IOException)
             {
@@ -593,6 +601,7 @@ namespace Syncfusion.ManagePatches
 
                 p1.Start();
                 p1.WaitForExit();
+                p1.Close();
             }
             catch (IOException)
             {

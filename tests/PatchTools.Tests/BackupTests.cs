@@ -46,7 +46,7 @@ namespace PatchTools.Tests
             }
         }
 
-        static void Run(string workingFolder, string arguments)
+        static void Run(string workingFolder, string arguments, int exitCode = 0)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackupPrecompiledFolderAndCurrentDate.exe");
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" " + arguments);
@@ -56,7 +56,7 @@ namespace PatchTools.Tests
             using (Process process = Process.Start(info))
             {
                 process.WaitForExit();
-                Assert.Equal(0, process.ExitCode);
+                Assert.Equal(exitCode, process.ExitCode);
             }
         }
 
@@ -153,6 +153,14 @@ namespace PatchTools.Tests
             Assert.Equal("release", File.ReadAllText(In("Backup Assemblies", "Release", "4.0", "A.dll")));
             Assert.Equal("P1", File.ReadAllText(In("precompiledassemblies", "0.0.unregistered", "4.0", "A.dll")));
             Assert.Contains("<Patch>P1</Patch>", Rollback());
+        }
+
+        [Fact]
+        public void MissingPatchFailsTheRun()
+        {
+            Layout("0.0.unregistered");
+            Run(install, "/version:0.0.unregistered /PatchId:P9", 1);
+            Assert.False(File.Exists(In("Backup Assemblies", "Rollback.xml")));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -158,6 +159,43 @@ namespace PatchTools.Tests
             Assert.False(File.Exists(In("precompiledassemblies", "13.1", "Patch.xml")));
         }
 
+        [Theory]
+        [InlineData("datagridviewPatch", "Patch", "P1", "P2")]
+        [InlineData("dataGridViewBiweekly", "Biweekly", "Biweekly20150307123456", "Biweekly20150321123456")]
+        public void InstallRollsBackTheSelectedRowOfASortedGrid(string grid, string backup, string first, string second)
+        {
+            Write(first, "Backup Assemblies", backup, first, "4.0", "A.dll");
+            Write(second, "Backup Assemblies", backup, second, "4.0", "A.dll");
+            Open();
+            // One of the two orders differs from the order in which the folders were listed.
+            DataGridView view = Find<DataGridView>(grid);
+            view.Sort(view.Columns[0], ListSortDirection.Ascending);
+            Select(grid, first);
+            Assert.Equal(RolledBack, Install());
+            Assert.Equal(first, Installed("A.dll"));
+            view.Sort(view.Columns[0], ListSortDirection.Descending);
+            Select(grid, second);
+            Assert.Equal(RolledBack, Install());
+            Assert.Equal(second, Installed("A.dll"));
+        }
+
+        [Theory]
+        [InlineData("Patch", "datagridviewPatch", "P1")]
+        [InlineData("Biweekly", "dataGridViewBiweekly", "Biweekly20150307123456")]
+        [InlineData("Release", null, "")]
+        public void FailedRollbackIsReported(string backup, string grid, string row)
+        {
+            Write(backup, "Backup Assemblies", backup, row, "4.0", "A.dll");
+            Open();
+            if (grid != null)
+                Select(grid, row);
+            // There is no Utilities/Assembly Manager folder, so the tool cannot be started.
+            Find<CheckBox>("cboxAssemblyManager").Checked = true;
+            string said = Install();
+            Assert.NotNull(said);
+            Assert.NotEqual(RolledBack, said);
+        }
+
         [Fact]
         public void InstallWithNoRowSelectedCopiesNothing()
         {
@@ -200,6 +238,9 @@ namespace PatchTools.Tests
             Assert.Equal(RolledBack, Install());
             string[] log = File.ReadAllLines(In("Utilities", "Assembly Manager", "AssemblyManagerConsole.log"));
             Assert.Equal(new[] { "remove version 13.1", "install version 13.1" }, log.Select(l => string.Join(" ", l.Split(' ').Take(3))));
+            // A later rollback still finds the backups from the working folder.
+            Find<CheckBox>("cboxAssemblyManager").Checked = false;
+            Assert.Equal(RolledBack, Install());
         }
     }
 }

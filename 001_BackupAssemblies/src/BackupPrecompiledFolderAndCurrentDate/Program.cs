@@ -36,8 +36,8 @@ namespace BackupPrecompiledFolderAndCurrentDate
                         // stays empty, so every path below is relative to the working directory.
                         studioPath = (string)registryKey.GetValue("");
                     }
-                    // Any failure in backup, copy or XML writing is swallowed, so the process
-                    // exits normally either way.
+                    // Any failure in backup, copy or XML writing is written to the error output
+                    // and ends the process with exit code 1.
                     try
                     {
                         string backupAssembliesFolder = Path.Combine(studioPath, "Backup Assemblies");
@@ -75,9 +75,10 @@ namespace BackupPrecompiledFolderAndCurrentDate
                         ReplacePatchAssemblies(studioPath, _arg.PatchId);
                         WriteRollbackXml(backupAssembliesFolder);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        Console.Error.WriteLine(ex.Message);
+                        Environment.ExitCode = 1;
                     }
             }
         }
@@ -93,9 +94,8 @@ namespace BackupPrecompiledFolderAndCurrentDate
             {
                 string name = Path.GetFileName(file);
                 string dest = Path.Combine(destFolder, name);
-                // file is a full path here, so this test is against the whole path, not the file
-                // name alone.
-                if (!file.StartsWith("Patch"))
+                // Files whose names start with "Patch" are not copied.
+                if (!name.StartsWith("Patch"))
                     File.Copy(file, dest, true);
             }
             string[] folders = Directory.GetDirectories(sourceFolder);
@@ -150,9 +150,9 @@ namespace BackupPrecompiledFolderAndCurrentDate
                 string NewXMLFile = string.Empty;
                 string myStringBeforeXmlDoc = File.ReadAllText(xmlFile);
                 string patchId = _arg.PatchId;
-                // The patch id is used as a regex pattern and matched anywhere in the file, so an
-                // id already present, even as part of a longer id, skips the update.
-                Match match = Regex.Match(myStringBeforeXmlDoc, patchId, RegexOptions.IgnoreCase);
+                // The patch id is matched as a whole entry of the Patch list, so only an id already
+                // recorded skips the update.
+                Match match = Regex.Match(myStringBeforeXmlDoc, "[>,]" + Regex.Escape(patchId) + "[<,]", RegexOptions.IgnoreCase);
                 if (!match.Success)
                 {
                     bool IsWrite = false;
