@@ -145,7 +145,6 @@ namespace BackupPrecompiledFolderAndCurrentDate
             }
             else
             {
-                StringBuilder rollBackXml = new StringBuilder();
                 string ln = string.Empty;
                 string NewXMLFile = string.Empty;
                 string myStringBeforeXmlDoc = File.ReadAllText(xmlFile);
@@ -182,7 +181,7 @@ namespace BackupPrecompiledFolderAndCurrentDate
                         reader.Close();
                         File.Delete(xmlFile);
                         StreamWriter writer = File.CreateText(xmlFile);
-                        writer.WriteLine(NewXMLFile.ToString());
+                        writer.WriteLine(NewXMLFile);
                         writer.Close();
                     }
                 }
