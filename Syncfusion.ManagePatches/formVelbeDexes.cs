@@ -21,7 +21,7 @@ namespace Syncfusion.ManagePatches
         /// Name of the version folder under ..\precompiledassemblies. It is used both as the copy
         /// destination and as the /version argument to the Assembly Manager.
         /// </summary>
-        string CurrentVersions;
+        string CurrentVersion;
         string[] BiweeklyDate;
         string[] BiweeklyfolderName;
 
@@ -66,17 +66,15 @@ namespace Syncfusion.ManagePatches
 
 
 
-                string[] newFolderDir = null;
-
-                newFolderDir = folders[0].Split(Path.DirectorySeparatorChar);
-                CurrentVersions = newFolderDir[newFolderDir.Length - 1];
-                this.Text = "VelbeDex/Biweekly Builds " + CurrentVersions;
+                string[] newFolderDir = folders[0].Split(Path.DirectorySeparatorChar);
+                CurrentVersion = newFolderDir[newFolderDir.Length - 1];
+                this.Text = "VelbeDex/Biweekly Builds " + CurrentVersion;
             }
             else
             {
                 // The literal text "null" then becomes the version name in destination paths and
                 // Assembly Manager arguments.
-                CurrentVersions = "null";
+                CurrentVersion = "null";
             }
 
             labelmeg.Text = "The VelbeDex/Biweekly Builds , is used to roll back the assemblies from Backup Assemblies to Precompiled Assemblies. To install the roll back assemblies into GAC, select the Run Assembly Manager.";
@@ -208,7 +206,7 @@ namespace Syncfusion.ManagePatches
                             // files that are absent from the backup are left untouched.
                             DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Biweekly", (string)dataGridViewBiweekly.Rows[i].Cells["Biweekly Name"].Value));
 
-                            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
+                            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersion));
 
                             CopyDirectory(sourceDir, destDir);
                         }
@@ -254,7 +252,7 @@ namespace Syncfusion.ManagePatches
                         {
                             // The row's Patch ID is also the folder name under Patch.
                             DirectoryInfo sourceDir = new DirectoryInfo(Path.Combine("Patch", (string)datagridviewPatch.Rows[i].Cells["Patch ID"].Value));
-                            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
+                            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersion));
                             CopyDirectory(sourceDir, destDir);
                         }
                     }
@@ -286,7 +284,7 @@ namespace Syncfusion.ManagePatches
         public void Precompiled()
         {
             DirectoryInfo sourceDir = new DirectoryInfo("Release");
-            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersions));
+            DirectoryInfo destDir = new DirectoryInfo(Path.Combine("..", "precompiledassemblies", CurrentVersion));
             CopyDirectory(sourceDir, destDir);
 
             if (cboxAssemblyManager.Checked == true)
@@ -299,24 +297,24 @@ namespace Syncfusion.ManagePatches
 
         public void BiweeklyShowGrid()
         {
-            string[] Patches = Directory.GetDirectories("Biweekly");
+            string[] BiweeklyDir = Directory.GetDirectories("Biweekly");
             // With no subfolders the arrays and the grid keep their previous contents, and the
             // grid is not made visible here.
-            if (Patches.Length>0)
+            if (BiweeklyDir.Length>0)
             {
-                BiweeklyfolderName = new string[Patches.Length];
-                BiweeklyDate = new string[Patches.Length];
+                BiweeklyfolderName = new string[BiweeklyDir.Length];
+                BiweeklyDate = new string[BiweeklyDir.Length];
 
 
-                for (int i = 0; i < Patches.Length; i++)
+                for (int i = 0; i < BiweeklyDir.Length; i++)
                 {
                     string[] folderDir;
-                    folderDir = Patches[i].Split(Path.DirectorySeparatorChar);
+                    folderDir = BiweeklyDir[i].Split(Path.DirectorySeparatorChar);
                     // "Biweekly\name" splits into two parts, and index 1 is the folder name.
                     BiweeklyfolderName[i] = folderDir[1];
                 }
 
-                for (int i = 0; i < Patches.Length; i++)
+                for (int i = 0; i < BiweeklyDir.Length; i++)
                 {
                     // The date is read by position, counting the last part from the end of the
                     // name. For a 22-character name, chars 8–11 are the year, 12–13 the month and
@@ -393,7 +391,7 @@ namespace Syncfusion.ManagePatches
                 DataTable table = new DataTable();
                 table.Columns.Add("Biweekly Name");
                 table.Columns.Add("Biweekly Date");
-                for (int i = 0; i < Patches.Length; i++)
+                for (int i = 0; i < BiweeklyDir.Length; i++)
                 {
                     DataRow dr = table.NewRow();
                     dr["Biweekly Date"] = BiweeklyDate[i];
@@ -459,23 +457,21 @@ namespace Syncfusion.ManagePatches
                 if (Directory.Exists(PatchDir[i]))
                 {
                     string[] Folders = Directory.GetDirectories(PatchDir[i]);
-                    string[] fileName;
+                    string[] folderDir;
                     for (int j = 0; j < Folders.Length; j++)
                     {
-                        string[] FilesName;
-                        FilesName = Directory.GetFiles(Folders[j]);
-                        fileName = Folders[j].Split(Path.DirectorySeparatorChar);
+                        folderDir = Folders[j].Split(Path.DirectorySeparatorChar);
                         if (Framework[i] != null)
                         {
                             // Subfolder names are joined in the order GetDirectories returns them.
                             // For example, subfolders A and B give "A, B".
-                            Framework[i] = Framework[i] + ", " + fileName[2];
+                            Framework[i] = Framework[i] + ", " + folderDir[2];
                         }
                         else
                         {
                             // "Patch\id\sub" splits into three parts, and index 2 is the subfolder
                             // name.
-                            Framework[i] = fileName[2];
+                            Framework[i] = folderDir[2];
                         }
 
                     }
@@ -555,7 +551,7 @@ namespace Syncfusion.ManagePatches
                 
                 // The framework list and compile mode must match those passed to the install step,
                 // so the same set is removed and then installed.
-                info.Arguments = "/version:" + CurrentVersions + " /compilemode:prebuilt /action:remove /framework:40,35,20";
+                info.Arguments = "/version:" + CurrentVersion + " /compilemode:prebuilt /action:remove /framework:40,35,20";
 
                 info.UseShellExecute = false;
                 info.RedirectStandardOutput = false;
@@ -585,12 +581,11 @@ namespace Syncfusion.ManagePatches
                 Process p1 = new Process();
                 ProcessStartInfo info = new ProcessStartInfo();
                 
-                // This keeps the directory left by RunAssemblyManagerRemove, so
+                // The working directory is still the one left by RunAssemblyManagerRemove, so
                 // AssemblyManagerConsole.exe is resolved there.
-                Directory.SetCurrentDirectory(Directory.GetCurrentDirectory());
                 info.FileName = "AssemblyManagerConsole.exe";
 
-                info.Arguments = "/version:" + CurrentVersions + " /compilemode:prebuilt /action:install /framework:40,35,20";
+                info.Arguments = "/version:" + CurrentVersion + " /compilemode:prebuilt /action:install /framework:40,35,20";
 
                 info.UseShellExecute = false;
                 info.RedirectStandardOutput = false;
